@@ -1,0 +1,4 @@
+public class Mobile_MobileMaster : System.Web.UI.MasterPage
+{
+    public string HeaderText;
+}
